@@ -1,0 +1,8 @@
+using System.Web.UI;
+
+namespace Shield.Web.UI
+{
+    public class ChartAxisY : ChartAxisBase
+    {
+    }
+}

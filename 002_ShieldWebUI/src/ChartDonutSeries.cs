@@ -1,0 +1,66 @@
+using System.ComponentModel;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.Design;
+using System.Web.UI.WebControls;
+using Shield.Web.UI.Common;
+
+namespace Shield.Web.UI
+{
+    public class ChartDonutSeries : ChartPieSeriesBase
+    {
+
+
+
+        private ChartDonutSettings donutSettings;
+
+        [Category("Appearance")]
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        [Description("Gets the setting for the donut series.")]
+        [DefaultValue(typeof(ChartDonutSettings))]
+        public ChartDonutSettings Settings
+        {
+            get
+            {
+                if (donutSettings == null)
+                {
+                    donutSettings = new ChartDonutSettings();
+                }
+
+                return donutSettings;
+            }
+        }
+
+        public ChartDonutSeries()
+        {
+            seriesType = SeriesType.Donut;
+        }
+        internal override string GetSerializedString()
+        {
+            StringBuilder result = new StringBuilder();
+
+            string settings = Settings.GetSerializedString();
+
+            if (!string.IsNullOrEmpty(settings))
+            {
+                result.AppendFormat("{0}, ", settings);
+            }
+
+            string dataString = base.GetSerializedString();
+
+            if (!string.IsNullOrEmpty(dataString))
+            {
+                result.AppendFormat("{0},", base.GetSerializedString());
+            }
+
+            if (result.Length > 0)
+            {
+                result = result.Remove(result.Length - 1, 1);
+            }
+
+            return result.ToString();
+        }
+
+
+    }
+}

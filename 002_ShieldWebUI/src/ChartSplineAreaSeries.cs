@@ -1,0 +1,67 @@
+using System.ComponentModel;
+using System.Text;
+using System.Web.UI;
+using System.Web.UI.Design;
+using System.Web.UI.WebControls;
+using Shield.Web.UI.Common;
+
+namespace Shield.Web.UI
+{
+    public class ChartSplineAreaSeries : ChartDataSeriesBase
+    {
+
+
+
+
+        private ChartSplineAreaSettings splineSettings;
+
+        [Category("Appearance")]
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        [Description("Gets the setting for the splinearea series.")]
+        [DefaultValue(typeof(ChartSplineAreaSettings))]
+        public ChartSplineAreaSettings Settings
+        {
+            get
+            {
+                if (splineSettings == null)
+                {
+                    splineSettings = new ChartSplineAreaSettings();
+                }
+
+                return splineSettings;
+            }
+        }
+
+        public ChartSplineAreaSeries()
+        {
+            seriesType = SeriesType.SplineArea;
+            
+        }
+
+        internal override string GetSerializedString()
+        {
+            StringBuilder result = new StringBuilder();
+
+            string settings = Settings.GetSerializedString();
+
+            if (!string.IsNullOrEmpty(settings))
+            {
+                result.AppendFormat("{0}, ", settings);
+            }
+
+            string dataString = base.GetSerializedString();
+
+            if (!string.IsNullOrEmpty(dataString))
+            {
+                result.AppendFormat("{0},", base.GetSerializedString());
+            }
+
+            if (result.Length > 0)
+            {
+                result = result.Remove(result.Length - 1, 1);
+            }
+
+            return result.ToString();
+        }
+    }
+}
