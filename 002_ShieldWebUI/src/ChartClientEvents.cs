@@ -223,7 +223,7 @@ namespace Shield.Web.UI
 
 			if (_ownerChart.AutoPostBack)
 			{
-				sb.AppendFormat("init: {0},", "CalvaLioAspNetExtensions.initHandler");
+				sb.AppendFormat("init: {0},", "ShieldUIAspNetExtensions.initHandler");
 			}
 
 			if (!string.IsNullOrEmpty(Load))

@@ -4,6 +4,7 @@ namespace Shield.Web.UI
     using System.Collections.Generic;
     using System.Drawing;
     using System.Text;
+    using System.Web.UI;
     using System.Web.UI.WebControls;
     using System.ComponentModel;
 

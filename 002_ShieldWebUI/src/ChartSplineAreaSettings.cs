@@ -5,6 +5,7 @@ namespace Shield.Web.UI
     using System.Drawing;
     using System.Linq;
     using System.Text;
+    using System.Web.UI;
     using System.Web.UI.WebControls;
     using System.ComponentModel;
 

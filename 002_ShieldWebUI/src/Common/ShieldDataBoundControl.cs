@@ -3,6 +3,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Shield.Web.UI;
 
+[assembly: WebResource("Shield.Web.UI.Scripts.Common.js", "text/javascript")]
+
 namespace Shield.Web.UI.Common
 {
     public abstract class ShieldDataBoundControl : DataBoundControl

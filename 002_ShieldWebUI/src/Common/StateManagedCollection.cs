@@ -25,6 +25,11 @@ namespace Shield.Web.UI.Common
             get { return this; }
         }
 
+        public new IEnumerator<T> GetEnumerator()
+        {
+            foreach (T item in List) yield return item;
+        }
+
         public virtual void Add(T item)
         {
             List.Add(item);

@@ -1,0 +1,13 @@
+namespace Shield.Web.UI
+{
+    /// <summary>
+    /// The line style of series lines and axis plot lines.
+    /// </summary>
+    public enum PlotStripDashStyle
+    {
+        Solid,
+        Dash,
+        Dot,
+        DashDot
+    }
+}
