@@ -679,7 +679,7 @@ namespace Shield.Web.UI
 
             //drawWidth: 1
             if (!this.DrawWidth.IsEmpty)
-                sb.AppendFormat("drawWidth: {0},", this.DrawWidth.Value);
+                sb.AppendFormat("drawWidth: {0},", ShieldSerializer.SerializeDouble(this.DrawWidth.Value));
 
             //endOffset: 0.1
             if (this.EndOffset >= 0 && this.EndOffset <= 0.5)
@@ -710,7 +710,7 @@ namespace Shield.Web.UI
 
             //minorPlotStripWidth: 2
             if (!this.MinorPlotStripWidth.IsEmpty)
-                sb.AppendFormat("minorPlotStripWidth: {0},", this.MinorPlotStripWidth.Value);
+                sb.AppendFormat("minorPlotStripWidth: {0},", ShieldSerializer.SerializeDouble(this.MinorPlotStripWidth.Value));
 
             //minorTicksColor: 'black',
             if (!this.MinorTicksColor.IsEmpty)
@@ -718,7 +718,7 @@ namespace Shield.Web.UI
 
             //minorTicksHeight: 5         
             if (!this.MinorTicksHeight.IsEmpty)
-                sb.AppendFormat("minorTicksHeight: {0},", this.MinorTicksHeight.Value);
+                sb.AppendFormat("minorTicksHeight: {0},", ShieldSerializer.SerializeDouble(this.MinorTicksHeight.Value));
 
             //minorTicksRepeat: 5
             if (this.MinorTicksRepeat != null)
@@ -726,11 +726,11 @@ namespace Shield.Web.UI
 
             //minorTicksWidth: 1,        
             if (!this.MinorTicksWidth.IsEmpty)
-                sb.AppendFormat("minorTicksWidth: {0},", this.MinorTicksWidth.Value);
+                sb.AppendFormat("minorTicksWidth: {0},", ShieldSerializer.SerializeDouble(this.MinorTicksWidth.Value));
 
             //offset: 1,
             if (!this.Offset.IsEmpty)
-                sb.AppendFormat("offset: {0},", this.Offset.Value);
+                sb.AppendFormat("offset: {0},", ShieldSerializer.SerializeDouble(this.Offset.Value));
             //plotStripColor: 'gray',
             if (!this.PlotStripColor.IsEmpty)
                 sb.AppendFormat("plotStripColor: {0},", Shield.Web.UI.Common.ShieldSerializer.SerializeColor(this.PlotStripColor));
@@ -740,7 +740,7 @@ namespace Shield.Web.UI
 
             //	plotStripWidth: 2,
             if (!this.PlotStripWidth.IsEmpty)
-                sb.AppendFormat("plotStripWidth: {0},", this.PlotStripWidth.Value);
+                sb.AppendFormat("plotStripWidth: {0},", ShieldSerializer.SerializeDouble(this.PlotStripWidth.Value));
 
             //startOffset: 0.1,
             if (this.StartOffset >= 0 && this.StartOffset <= 0.5)
@@ -756,7 +756,7 @@ namespace Shield.Web.UI
 
             //	ticksHeight: 5,
             if (!this.TicksHeight.IsEmpty)
-                sb.AppendFormat("ticksHeight: {0},", this.TicksHeight.Value);
+                sb.AppendFormat("ticksHeight: {0},", ShieldSerializer.SerializeDouble(this.TicksHeight.Value));
 
             //	ticksPlacement: 'outside',
             if (this.TicksPlacement != ChartTicksPlacement.Outside)
@@ -768,7 +768,7 @@ namespace Shield.Web.UI
 
             //ticksWidth: 2
             if (!this.TicksWidth.IsEmpty)
-                sb.AppendFormat("ticksWidth: {0},", this.TicksWidth.Value);
+                sb.AppendFormat("ticksWidth: {0},", ShieldSerializer.SerializeDouble(this.TicksWidth.Value));
 
 
             string title = this.Title.GetSerializedString();

@@ -124,14 +124,14 @@ namespace Shield.Web.UI {
                 if (this.InnerSize.Type == UnitType.Percentage)
                     str.AppendFormat("innerSize: {0},", ShieldSerializer.SerializeUnit(this.InnerSize));
                 else
-                    str.AppendFormat("innerSize: {0},", this.InnerSize.Value);
+                    str.AppendFormat("innerSize: {0},", ShieldSerializer.SerializeDouble(this.InnerSize.Value));
             }
 
             if (!this.Size.IsEmpty) {
                 if (this.Size.Type == UnitType.Percentage)
                     str.AppendFormat("size: {0},", ShieldSerializer.SerializeUnit(this.Size));
                 else
-                    str.AppendFormat("size: {0},", this.Size.Value);
+                    str.AppendFormat("size: {0},", ShieldSerializer.SerializeDouble(this.Size.Value));
             }
 
             if (!this.SlicedOffset.IsEmpty)

@@ -167,7 +167,7 @@ namespace Shield.Web.UI
 
             if (!this.BottomSpacing.IsEmpty)
             {
-                serializedString.AppendFormat("bottomSpacing: {0},", this.BottomSpacing.Value);
+                serializedString.AppendFormat("bottomSpacing: {0},", Common.ShieldSerializer.SerializeDouble(this.BottomSpacing.Value));
             }
 
             var disabledStryleString = this.DisabledStyle.GetSerializedString();
@@ -184,7 +184,7 @@ namespace Shield.Web.UI
 
             if (!this.ElementWidth.IsEmpty)
             {
-                serializedString.AppendFormat("elementWidth: {0},", this.ElementWidth.Value);
+                serializedString.AppendFormat("elementWidth: {0},", Common.ShieldSerializer.SerializeDouble(this.ElementWidth.Value));
             }
 
             var mouseOverStryleString = this.MouseOverStyle.GetSerializedString();
@@ -195,7 +195,7 @@ namespace Shield.Web.UI
 
             if (!this.TopSpacing.IsEmpty)
             {
-                serializedString.AppendFormat("topSpacing: {0},", this.TopSpacing.Value);
+                serializedString.AppendFormat("topSpacing: {0},", Common.ShieldSerializer.SerializeDouble(this.TopSpacing.Value));
             }
 
             if (serializedString.Length > 0)

@@ -111,7 +111,7 @@ namespace Shield.Web.UI {
                 if (this.Size.Type == UnitType.Percentage)
                     str.AppendFormat("size: {0},", ShieldSerializer.SerializeUnit(this.Size));
                 else
-                    str.AppendFormat("size: {0},", this.Size.Value);
+                    str.AppendFormat("size: {0},", ShieldSerializer.SerializeDouble(this.Size.Value));
             }
 
             if (!this.SlicedOffset.IsEmpty)

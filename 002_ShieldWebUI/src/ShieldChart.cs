@@ -2303,14 +2303,14 @@ namespace Shield.Web.UI
             {
                 stringBuilder.AppendFormat(
                         "borderWidth: {0},",
-                        this.BorderWidth.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.BorderWidth.Value));
             }
 
             if (!this.BorderRadius.IsEmpty)
             {
                 stringBuilder.AppendFormat(
                         "borderRadius: {0},",
-                        this.BorderRadius.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.BorderRadius.Value));
             }
 
             if (!this.AreaBackgroundColor.IsEmpty)
@@ -2337,35 +2337,35 @@ namespace Shield.Web.UI
             {
                 stringBuilder.AppendFormat(
                         "chartAreaBorderWidth: {0},",
-                        this.AreaBorderWidth.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.AreaBorderWidth.Value));
             }
 
             if (!this.AreaPaddingBottom.IsEmpty)
             {
                 stringBuilder.AppendFormat(
                         "chartAreaPaddingBottom: {0},",
-                        this.AreaPaddingBottom.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.AreaPaddingBottom.Value));
             }
 
             if (!this.AreaPaddingLeft.IsEmpty)
             {
                 stringBuilder.AppendFormat(
                         "chartAreaPaddingLeft: {0},",
-                        this.AreaPaddingLeft.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.AreaPaddingLeft.Value));
             }
 
             if (!this.AreaPaddingRight.IsEmpty)
             {
                 stringBuilder.AppendFormat(
                         "chartAreaPaddingRight: {0},",
-                        this.AreaPaddingRight.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.AreaPaddingRight.Value));
             }
 
             if (!this.AreaPaddingTop.IsEmpty)
             {
                 stringBuilder.AppendFormat(
                         "chartAreaPaddingTop: {0},",
-                        this.AreaPaddingTop.Value.ToString());
+                        ShieldSerializer.SerializeDouble(this.AreaPaddingTop.Value));
             }
 
             if (!this.EnableAutoFit)
@@ -2382,7 +2382,7 @@ namespace Shield.Web.UI
             {
                 // The order is top, right, bottom, left. MarginLeft of 10 alone gives margin:
                 // [0,0,0,10].
-                stringBuilder.AppendFormat("margin: [{0},{1},{2},{3}], ", GetMarginValue(this.MarginTop), GetMarginValue(this.MarginRight), GetMarginValue(this.MarginBottom), GetMarginValue(this.MarginLeft));
+                stringBuilder.AppendFormat("margin: [{0},{1},{2},{3}], ", ShieldSerializer.SerializeDouble(GetMarginValue(this.MarginTop)), ShieldSerializer.SerializeDouble(GetMarginValue(this.MarginRight)), ShieldSerializer.SerializeDouble(GetMarginValue(this.MarginBottom)), ShieldSerializer.SerializeDouble(GetMarginValue(this.MarginLeft)));
             }
 
             if (!string.IsNullOrEmpty(this.Theme))
