@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds the site and serves it on 127.0.0.1:$PORT (default 8080) until stopped:
-# fastcgi-mono-server4 runs the pages, nginx answers the browser.
+# fastcgi-mono-server4 runs the pages, nginx answers the browser. EXTRA_APPLICATIONS
+# (vpath:folder,...) serves more folders beside the site, as the tests do.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 site="$here/src"
@@ -16,7 +17,7 @@ cp "$here/../stubs/jquery.shieldchart.js" "$site/Scripts/jquery.shieldchart.js"
 run=$(mktemp -d)
 chmod 755 "$run"
 sed -e "s|@PORT@|$port|" -e "s|@FASTCGI_PORT@|$fastcgi_port|" -e "s|@SITE@|$site|" "$here/nginx.conf" > "$run/nginx.conf"
-fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:"$fastcgi_port" &
+fastcgi-mono-server4 /applications=/:"$site"${EXTRA_APPLICATIONS:+,$EXTRA_APPLICATIONS} /socket=tcp:127.0.0.1:"$fastcgi_port" &
 fastcgi=$!
 trap 'kill $fastcgi 2>/dev/null; rm -rf "$run"' EXIT
 echo "Serving the site on http://127.0.0.1:$port/"
