@@ -6,6 +6,6 @@ namespace Shield.Web.UI
     public enum ChartRnderDirection
     {
         Horizontal,
-        Vertical
+        Column
     }
 }

@@ -6,8 +6,6 @@ namespace Shield.Web.UI
     public enum PlotStripDashStyle
     {
         Solid,
-        Dash,
-        Dot,
-        DashDot
+        Dash
     }
 }

@@ -13,7 +13,7 @@
     <shield:ShieldChart ID="Chart" runat="server" Theme="light" IsInverted="true" BorderWidth="2px" AreaPaddingTop="1.5em" MarginLeft="10" ZoomMode="XY" AnimationDuration="400" BackColor="#336699">
         <PrimaryHeader Text="Declared 'quarters'" Align="Left" />
         <SecondaryHeader Text="Second" />
-        <Legend Enabled="true" Align="Right" VerticalAlign="Top" RenderDirection="Vertical" />
+        <Legend Enabled="true" Align="Right" VerticalAlign="Top" RenderDirection="Column" />
         <SeriesPalette>
             <shield:ChartPaletteColor Color="Red" />
             <shield:ChartPaletteColor Color="#00FF00" />

@@ -22,7 +22,7 @@ namespace WebApplication1.Tests
                 Assert.Contains("seriesType: '" + type + "'", html);
             }
 
-            foreach (string option in new[] { "text: 'Declared \\'quarters\\'',align: 'left'", "axisType: 'category'", "categoricalValues: ['Q1','Q2','Q3']", "plotStripDashStyle: 'dash'", "events: { load: onChartLoad }", "metricPrefixes: ['k','M']", "print: false", "renderDirection: 'vertical'", "seriesPalette: ['Red','Lime']", "chartAreaPaddingTop: 1.5,", "zoomMode: 'xy'", "stackMode: 'percent'" })
+            foreach (string option in new[] { "text: 'Declared \\'quarters\\'',align: 'left'", "axisType: 'category'", "categoricalValues: ['Q1','Q2','Q3']", "plotStripDashStyle: 'dash'", "events: { load: onChartLoad }", "metricPrefixes: ['k','M']", "print: false", "renderDirection: 'column'", "seriesPalette: ['Red','Lime']", "chartAreaPaddingTop: 1.5,", "zoomMode: 'xy'", "stackMode: 'percent'" })
             {
                 Assert.Contains(option, html);
             }
