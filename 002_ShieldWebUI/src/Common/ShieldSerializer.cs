@@ -87,7 +87,7 @@ namespace Shield.Web.UI.Common
         }
 
         /// <summary>
-        /// Writes a value by its runtime type: null, text, numbers, booleans, dates, colors and units.
+        /// Writes a value by its runtime type: null, booleans, dates, numbers, and anything else as text.
         /// </summary>
         public static string SerializeObject(object value)
         {
@@ -105,16 +105,6 @@ namespace Shield.Web.UI.Common
             {
                 DateTime date = (DateTime)value;
                 return string.Format(CultureInfo.InvariantCulture, "new Date({0},{1},{2},{3},{4},{5},{6})", date.Year, date.Month - 1, date.Day, date.Hour, date.Minute, date.Second, date.Millisecond);
-            }
-
-            if (value is Color)
-            {
-                return SerializeColor((Color)value);
-            }
-
-            if (value is Unit)
-            {
-                return SerializeUnit((Unit)value);
             }
 
             if (value is double)
