@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Web.UI;
 using System.ComponentModel;
+using Shield.Web.UI.Common;
 
 namespace Shield.Web.UI
 {
@@ -56,7 +57,7 @@ namespace Shield.Web.UI
             {
                 StringBuilder categoricalValuesBuilder = new StringBuilder();
                 foreach (string categoricalValue in this.CategoricalValues)
-                    categoricalValuesBuilder.AppendFormat("'{0}',", categoricalValue);
+                    categoricalValuesBuilder.AppendFormat("{0},", ShieldSerializer.SerializeString(categoricalValue));
 
                 if (categoricalValuesBuilder.Length > 0)
                     categoricalValuesBuilder.Remove(categoricalValuesBuilder.Length - 1, 1);

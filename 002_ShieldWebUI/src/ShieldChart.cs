@@ -1780,7 +1780,7 @@ namespace Shield.Web.UI
                         var axisX = axisBase as ChartAxisX;
                         if (axisX != null)
                         {
-                            if (axisX.CategoricalValues.Length == 0 && !string.IsNullOrEmpty(axisX.CategoricalValuesField))
+                            if (axisX.CategoricalValues.Length == 0 && this.axesXcategoricalValues.ContainsKey(axisX))
                             {
                                 axisX.CategoricalValues = this.axesXcategoricalValues[axisX].ToArray();
                             }

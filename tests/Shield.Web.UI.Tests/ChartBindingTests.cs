@@ -79,17 +79,17 @@ namespace Shield.Web.UI.Tests
         public void CategoricalValuesFieldCollectsCategoriesAndItemsAreAnnounced()
         {
             var bound = new List<object>();
-            string options = Bind(
-                chart =>
-                {
-                    chart.Axes.Add(new ChartAxisX { CategoricalValuesField = "Month" });
-                    chart.DataSeries.Add(new ChartBarSeries { DataFieldY = "Sales" });
-                    chart.SeriesItemDataBound += (s, e) => bound.Add(((ChartSeriesItem)e.Item).DataItem);
-                },
-                new[] { new { Month = "Jan", Sales = 1 }, new { Month = "Feb", Sales = 2 } });
+            Action<ShieldChart> declare = chart =>
+            {
+                chart.Axes.Add(new ChartAxisX { CategoricalValuesField = "Month" });
+                chart.DataSeries.Add(new ChartBarSeries { DataFieldY = "Sales" });
+                chart.SeriesItemDataBound += (s, e) => bound.Add(((ChartSeriesItem)e.Item).DataItem);
+            };
+            string options = Bind(declare, new[] { new { Month = "Jan", Sales = 1 }, new { Month = "Feb 'Q1'", Sales = 2 } });
 
-            Assert.Contains("axisX: { categoricalValues: ['Jan','Feb'] }", options);
+            Assert.Contains(@"axisX: { categoricalValues: ['Jan','Feb \'Q1\''] }", options);
             Assert.Equal(2, bound.Count);
+            Assert.DoesNotContain("categoricalValues", Bind(declare, new object[0]));
         }
     }
 }
