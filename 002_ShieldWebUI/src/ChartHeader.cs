@@ -77,12 +77,12 @@ namespace Shield.Web.UI
 
 			sb.Append(baseString);
 
-			if (OffsetX > 0)
+			if (OffsetX != 0)
 			{
 				sb.AppendFormat("x: {0},", OffsetX);
 			}
 			
-			if (OffsetY > 0)
+			if (OffsetY != 0)
 			{
 				sb.AppendFormat("y: {0},", OffsetY);
 			}

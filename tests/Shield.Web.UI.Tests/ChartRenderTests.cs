@@ -13,6 +13,7 @@ namespace Shield.Web.UI.Tests
         {
             var page = new ChartPage();
             page.Chart.PrimaryHeader.Text = "Sales";
+            page.Chart.PrimaryHeader.OffsetX = -10;
             page.Chart.DataSeries.Add(new ChartBarSeries { DataFieldX = "Quarter", DataFieldY = "Sales" });
             page.Chart.TakeDataSource += (s, e) => page.Chart.DataSource = new[] { new { Quarter = "Q1", Sales = 312 }, new { Quarter = "Q2", Sales = 212 } };
 
@@ -23,7 +24,7 @@ namespace Shield.Web.UI.Tests
             Assert.True(notice >= 0 && notice < div, "the licence notice precedes the chart");
             Assert.Contains("$(document).ready(function () {$('#chart').shieldChart({", html);
             Assert.Equal(
-                ".shieldChart({primaryHeader: { text: 'Sales' },dataSeries:[{seriesType: 'bar',id: 'series',data:[{x: 'Q1', y: 312},{x: 'Q2', y: 212}]}]",
+                ".shieldChart({primaryHeader: { text: 'Sales',x: -10 },dataSeries:[{seriesType: 'bar',id: 'series',data:[{x: 'Q1', y: 312},{x: 'Q2', y: 212}]}]",
                 ChartPage.Options(html));
         }
 
