@@ -153,7 +153,7 @@ namespace Shield.Web.UI
         {
             get
             {
-                if (string.IsNullOrEmpty(this._id) && _owner._ownerChart.AutoPostBack)
+                if (string.IsNullOrEmpty(this._id) && _owner != null && _owner._ownerChart.AutoPostBack)
                 {
                     GetID();
                 }

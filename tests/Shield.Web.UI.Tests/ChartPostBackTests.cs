@@ -39,6 +39,7 @@ namespace Shield.Web.UI.Tests
 
             Assert.StartsWith(".shieldChart({uniqueID: 'chart',isClickedAttached: true,isSelectedChangeAttached: true,events: { init: ShieldUIAspNetExtensions.initHandler },", options);
             Assert.Contains("{id:'i1',x: 'Q2', y: 2}", options);
+            Assert.Null(new ChartSeriesItem().ID);
 
             PostBack(page, "seriesClick:sales:i1:Q2");
             Assert.Equal(new[] { "click sales Q2 Q2" }, raised);
