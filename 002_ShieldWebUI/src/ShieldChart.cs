@@ -1932,7 +1932,7 @@ namespace Shield.Web.UI
             // below are built from it.
             if (string.IsNullOrEmpty(this.ID))
             {
-                this.ID = Guid.NewGuid().ToString();
+                this.EnsureID();
             }
 
             // Detects partial postbacks of an UpdatePanel. In those, the callback startup script
