@@ -22,7 +22,7 @@ namespace Shield.Web.UI
         /// Gets or sets the position of the legend relative to the chart.
         /// </summary>
         [Description("Gets or sets the positioning of the chart legend.")]
-        [DefaultValue(typeof(ChartAxisTitleAlign), "Center")]
+        [DefaultValue(typeof(ChartElementsAlign), "Center")]
         [Category("Appearance")]
         public ChartElementsAlign Align
         {

@@ -2239,8 +2239,13 @@ namespace Shield.Web.UI
             Stream stream = assembly.GetManifestResourceStream("Shield.Web.UI.DesignTimeImage.bmp");
             Bitmap thumbnailImage = new Bitmap(stream);
 
-            string tempPath = Path.ChangeExtension(Path.GetTempFileName(), "png");
+            // Path.GetTempFileName creates an empty file, which is removed once the png path is taken.
+            string tempFile = Path.GetTempFileName();
+            string tempPath = Path.ChangeExtension(tempFile, "png");
+            File.Delete(tempFile);
             thumbnailImage.Save(tempPath);
+            thumbnailImage.Dispose();
+            stream.Dispose();
 
             output.Write("<img src=\"file://" + tempPath + "\" style='width:100%;height:100%'>");
         }
