@@ -119,7 +119,7 @@ namespace Shield.Web.UI.Common
 
             if (value is IConvertible && !(value is string) && !(value is char) && !(value is Enum))
             {
-                return Convert.ToDecimal(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+                return SerializeDecimal(Convert.ToDecimal(value, CultureInfo.InvariantCulture));
             }
 
             return SerializeString(Convert.ToString(value, CultureInfo.InvariantCulture));
