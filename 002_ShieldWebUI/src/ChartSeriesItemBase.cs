@@ -15,16 +15,10 @@ namespace Shield.Web.UI
     ///</summary>
     public abstract class ChartSeriesItemBase : ViewStateComponent
     {
-        internal ChartSeriesBase _owner2;
+        internal ChartSeriesBase _owner;
 
         private object _dataItem;
         private string _id;
-
-        internal ChartSeriesBase _owner
-        {
-            get { return _owner2; }
-            set { _owner2 = value; }
-        }
 
         internal bool IsDeclarative
         {
