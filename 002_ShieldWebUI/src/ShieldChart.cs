@@ -1133,12 +1133,12 @@ namespace Shield.Web.UI
         /// IsDeclarative entries in their original order; otherwise it empties Items. It uses the
         /// same type order as MarkDeclarativeItems.
         /// </summary>
-        private void AddSeriesItems(ChartSeriesBase dt)
+        private void AddSeriesItems(ChartSeriesBase series)
         {
-            var rangeSeries = dt as ChartRangeSeriesBase;
-            var rangeBarseries = dt as ChartRangeBarSeriesBase;
-            var dataSeries = dt as ChartDataSeriesBase;
-            var pieSeries = dt as ChartPieSeriesBase;
+            var rangeSeries = series as ChartRangeSeriesBase;
+            var rangeBarSeries = series as ChartRangeBarSeriesBase;
+            var dataSeries = series as ChartDataSeriesBase;
+            var pieSeries = series as ChartPieSeriesBase;
 
             if (dataSeries != null)
             {
@@ -1220,7 +1220,7 @@ namespace Shield.Web.UI
                 if (this.AppendDataBoundItems)
                 {
                     var declarativeItems = new List<ChartRangeBarSeriesItem>();
-                    foreach (var item in rangeBarseries.Items)
+                    foreach (var item in rangeBarSeries.Items)
                     {
                         if (item.IsDeclarative)
                         {
@@ -1228,15 +1228,15 @@ namespace Shield.Web.UI
                         }
                     }
 
-                    rangeBarseries.Items.Clear();
+                    rangeBarSeries.Items.Clear();
                     foreach (var item in declarativeItems)
                     {
-                        rangeBarseries.Items.Add(item);
+                        rangeBarSeries.Items.Add(item);
                     }
                 }
                 else
                 {
-                    rangeBarseries.Items.Clear();
+                    rangeBarSeries.Items.Clear();
                 }
             }
         }
@@ -1353,11 +1353,11 @@ namespace Shield.Web.UI
                 {
                     ChartDataSeriesBase dataSeries;
                     ChartPieSeriesBase pieSeries;
-                    ChartRangeBarSeriesBase rangebarSeries;
+                    ChartRangeBarSeriesBase rangeBarSeries;
 
                     dataSeries = series as ChartDataSeriesBase;
                     pieSeries = series as ChartPieSeriesBase;
-                    rangebarSeries = series as ChartRangeBarSeriesBase;
+                    rangeBarSeries = series as ChartRangeBarSeriesBase;
 
                     if (dataSeries != null)
                     {
@@ -1367,9 +1367,9 @@ namespace Shield.Web.UI
                     {
                         pieSeries.Items.ClearSelectedItems();
                     }
-                    else if (rangebarSeries != null)
+                    else if (rangeBarSeries != null)
                     {
-                        rangebarSeries.Items.ClearSelectedItems();
+                        rangeBarSeries.Items.ClearSelectedItems();
                     }
                 }
             }
@@ -1740,7 +1740,7 @@ namespace Shield.Web.UI
 
                 // Property descriptors are read once, from the first record, and decide simple or
                 // complex binding for the whole pass.
-                PropertyDescriptorCollection collcols = null;
+                PropertyDescriptorCollection properties = null;
                 // The shared render buffer is replaced here, so the script built after this bind
                 // starts from an empty buffer.
                 builder = new StringBuilder();
@@ -1749,15 +1749,15 @@ namespace Shield.Web.UI
                 {
                     foreach (var series in collection)
                     {
-                        if (collcols == null)
+                        if (properties == null)
                         {
-                            collcols = TypeDescriptor.GetProperties(item);
+                            properties = TypeDescriptor.GetProperties(item);
                         }
 
                         // A record with no properties, such as a number, switches to simple
                         // binding. BindToSimpleObjects walks the entire data into the current
                         // series, and the method returns at once.
-                        if (collcols.Count == 0)
+                        if (properties.Count == 0)
                         {
                             this.BindToSimpleObjects(data, series);
                             return;
@@ -1800,7 +1800,7 @@ namespace Shield.Web.UI
             ChartRangeSeriesBase rangeSeries = series as ChartRangeSeriesBase;
             ChartDataSeriesBase dataSeries = series as ChartDataSeriesBase;
             ChartPieSeriesBase pieSeries = series as ChartPieSeriesBase;
-            ChartRangeBarSeriesBase rangeBarseries = series as ChartRangeBarSeriesBase;
+            ChartRangeBarSeriesBase rangeBarSeries = series as ChartRangeBarSeriesBase;
 
             if (this.AppendDataBoundItems)
             {
@@ -1827,7 +1827,7 @@ namespace Shield.Web.UI
                 }
                 else
                 {
-                    foreach (var item in rangeBarseries.Items)
+                    foreach (var item in rangeBarSeries.Items)
                     {
                         item.IsDeclarative = true;
                     }
@@ -1851,7 +1851,7 @@ namespace Shield.Web.UI
                     }
                     else
                     {
-                        rangeBarseries.Items.Clear();
+                        rangeBarSeries.Items.Clear();
                     }
                 }
             }
@@ -2576,10 +2576,10 @@ namespace Shield.Web.UI
         {
             // Fetches the combined delegate stored under the event's key. With no subscribers it
             // is null and nothing runs; otherwise the handlers run in subscription order.
-            ChartTakeDataSourceEventHandler tds = (ChartTakeDataSourceEventHandler)this.Events[EventTakeDataSource];
-            if (tds != null)
+            ChartTakeDataSourceEventHandler handler = (ChartTakeDataSourceEventHandler)this.Events[EventTakeDataSource];
+            if (handler != null)
             {
-                tds(this, e);
+                handler(this, e);
             }
         }
 
@@ -2591,10 +2591,10 @@ namespace Shield.Web.UI
         {
             // Invoked per bound item while PerformDataBinding runs, so handlers can adjust the
             // item before the chart is rendered.
-            ChartSeriesItemDataBoundEventHandler funct = (ChartSeriesItemDataBoundEventHandler)this.Events[EventSeriesItemDataBound];
-            if (funct != null)
+            ChartSeriesItemDataBoundEventHandler handler = (ChartSeriesItemDataBoundEventHandler)this.Events[EventSeriesItemDataBound];
+            if (handler != null)
             {
-                funct(this, e);
+                handler(this, e);
             }
         }
 
@@ -2606,10 +2606,10 @@ namespace Shield.Web.UI
         {
             // Runs after the series and item have been resolved from the postback arguments. For
             // the both case, it runs after the selection has already been updated.
-            ChartSeriesClickEventHandler seriesItemClicked = (ChartSeriesClickEventHandler)this.Events[EventSeriesClick];
-            if (seriesItemClicked != null)
+            ChartSeriesClickEventHandler handler = (ChartSeriesClickEventHandler)this.Events[EventSeriesClick];
+            if (handler != null)
             {
-                seriesItemClicked(this, e);
+                handler(this, e);
             }
         }
 
@@ -2620,10 +2620,10 @@ namespace Shield.Web.UI
         protected virtual void OnSelectionChanged(ChartSelectionChangedEventArgs e)
         {
             // Invoked after SelectDeselectItem, so handlers read the item's new Selected state.
-            ChartSelectionChangedEventHandler selectedItem = (ChartSelectionChangedEventHandler)this.Events[EventSelectionChanged];
-            if (selectedItem != null)
+            ChartSelectionChangedEventHandler handler = (ChartSelectionChangedEventHandler)this.Events[EventSelectionChanged];
+            if (handler != null)
             {
-                selectedItem(this, e);
+                handler(this, e);
             }
         }
 
@@ -2631,12 +2631,12 @@ namespace Shield.Web.UI
         /// Raises TakeDataSource with new arguments unless the control is bound through
         /// DataSourceID, in which case the data source control supplies the data.
         /// </summary>
-        internal void ObtainDataSource(bool IsBoundUsingDataSourceId)
+        internal void ObtainDataSource(bool isBoundUsingDataSourceId)
         {
-            if (!IsBoundUsingDataSourceId)
+            if (!isBoundUsingDataSourceId)
             {
-                ChartTakeDataSourceEventArgs rp = new ChartTakeDataSourceEventArgs();
-                this.OnTakeDataSource(rp);
+                ChartTakeDataSourceEventArgs args = new ChartTakeDataSourceEventArgs();
+                this.OnTakeDataSource(args);
             }
         }
     }
