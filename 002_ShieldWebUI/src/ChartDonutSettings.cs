@@ -115,7 +115,7 @@ namespace Shield.Web.UI {
                 str.AppendFormat("activeSettings: {{ {0} }},", this.ActiveSettings.GetSerializedString());
 
             if (!this.BorderWidth.IsEmpty)
-                str.AppendFormat("borderWidth: {0},", ShieldSerializer.SerializeDouble((double)this.BorderWidth.Value));
+                str.AppendFormat("borderWidth: {0},", ShieldSerializer.SerializeDouble(this.BorderWidth.Value));
 
             if (this.CenterX > 0 || this.CenterY > 0)
                 str.AppendFormat("center: [{0}, {1}],", ShieldSerializer.SerializeInt(this.CenterX), ShieldSerializer.SerializeInt(this.CenterY));
@@ -135,7 +135,7 @@ namespace Shield.Web.UI {
             }
 
             if (!this.SlicedOffset.IsEmpty)
-                str.AppendFormat("slicedOffset: {0},", ShieldSerializer.SerializeDouble((double)this.SlicedOffset.Value));
+                str.AppendFormat("slicedOffset: {0},", ShieldSerializer.SerializeDouble(this.SlicedOffset.Value));
 
             if (!this.BorderColor.IsEmpty)
                 str.AppendFormat("borderColor: {0},", ShieldSerializer.SerializeColor(this.BorderColor));

@@ -137,7 +137,7 @@ namespace Shield.Web.UI {
                 str.Append("drawNullValues: true,");
 
             if (!this.DrawWidth.IsEmpty) 
-                str.AppendFormat("drawWidth: {0},", ShieldSerializer.SerializeDouble((double)this.DrawWidth.Value));
+                str.AppendFormat("drawWidth: {0},", ShieldSerializer.SerializeDouble(this.DrawWidth.Value));
 
             if (this.SeriesDashStyle != PlotStripDashStyle.Solid) 
                 str.AppendFormat("seriesDashStyle: '{0}',", this.SeriesDashStyle.ToString().ToLower());

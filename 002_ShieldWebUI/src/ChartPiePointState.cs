@@ -48,7 +48,7 @@ namespace Shield.Web.UI {
             StringBuilder str = new StringBuilder();
 
             if (!this.BorderWidth.IsEmpty)
-                str.AppendFormat("borderWidth: {0},", ShieldSerializer.SerializeDouble((double)this.BorderWidth.Value)); 
+                str.AppendFormat("borderWidth: {0},", ShieldSerializer.SerializeDouble(this.BorderWidth.Value)); 
 
             if (!this.Enabled) 
                 str.Append("enabled: false,");

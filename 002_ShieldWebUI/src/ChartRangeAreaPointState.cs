@@ -35,7 +35,7 @@ namespace Shield.Web.UI {
             StringBuilder str = new StringBuilder();
 
             if (!this.DrawWidth.IsEmpty)
-                str.AppendFormat("drawWidth: {0},", ShieldSerializer.SerializeDouble((double)this.DrawWidth.Value));
+                str.AppendFormat("drawWidth: {0},", ShieldSerializer.SerializeDouble(this.DrawWidth.Value));
 
             if (!this.Enabled)
                 str.Append("enabled: false,");

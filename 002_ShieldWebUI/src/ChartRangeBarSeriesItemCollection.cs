@@ -67,7 +67,7 @@ namespace Shield.Web.UI
             var newCollection = new ChartRangeBarSeriesItemCollection(this._owner);
 
             foreach (var item in from ChartRangeBarSeriesItem c
-                                 in (System.Collections.IEnumerable)this.List
+                                 in this.List
                                  orderby c.ValueX
                                  select c)
             {

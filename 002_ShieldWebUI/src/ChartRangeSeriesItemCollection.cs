@@ -66,7 +66,7 @@ namespace Shield.Web.UI
         {
             var newCollection = new ChartRangeSeriesItemCollection(this._owner);
 
-            foreach (var item in from ChartRangeSeriesItem c in (System.Collections.IEnumerable)this.List
+            foreach (var item in from ChartRangeSeriesItem c in this.List
                                  orderby c.ValueX
                                  select c)
             {

@@ -78,7 +78,7 @@ namespace Shield.Web.UI
         {
             var newCollection = new ChartSeriesItemCollection(this._owner);
 
-            foreach (var item in from ChartSeriesItem c in (System.Collections.IEnumerable)this.List
+            foreach (var item in from ChartSeriesItem c in this.List
                                  orderby c.ValueX
                                  select c)
             {

@@ -1311,8 +1311,8 @@ namespace Shield.Web.UI
 
             // Convert.ToBoolean accepts true or false in any letter case. Any other text throws a
             // FormatException before anything changes.
-            var value = Convert.ToBoolean(arguments[3].ToString());
-            var categoryName = arguments[4].ToString();
+            var value = Convert.ToBoolean(arguments[3]);
+            var categoryName = arguments[4];
             this.SelectDeselectItem(item, value);
 
             ChartSeriesClickEventArgs e = new ChartSeriesClickEventArgs(item, series, categoryName);
@@ -1332,10 +1332,10 @@ namespace Shield.Web.UI
             ChartSeriesItemBase item;
 
             this.PopulateSeriesAndItem(arguments, out series, out item);
-            var value = Convert.ToBoolean(arguments[3].ToString());
+            var value = Convert.ToBoolean(arguments[3]);
             this.SelectDeselectItem(item, value);
 
-            var categoryName = arguments[4].ToString();
+            var categoryName = arguments[4];
             ChartSelectionChangedEventArgs e = new ChartSelectionChangedEventArgs(item, series, value, categoryName);
             this.OnSelectionChanged(e);
         }
@@ -1401,7 +1401,7 @@ namespace Shield.Web.UI
             ChartSeriesItemBase item;
 
             this.PopulateSeriesAndItem(arguments, out series, out item);
-            var categoryName = arguments[3].ToString();
+            var categoryName = arguments[3];
             ChartSeriesClickEventArgs e = new ChartSeriesClickEventArgs(item, series, categoryName);
             this.OnSeriesClick(e);
         }
