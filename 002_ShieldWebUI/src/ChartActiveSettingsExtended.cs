@@ -19,7 +19,7 @@ namespace Shield.Web.UI
         [Description("Gets the settings when a data series point is selected.")]
         [PersistenceMode(PersistenceMode.InnerProperty)]
         [Category("Behavior")]
-        public new ChartPointState PointSelectedState
+        public ChartPointState PointSelectedState
         {
             get
             {

@@ -214,7 +214,7 @@ namespace Shield.Web.UI
         [Description(" Gets the setting related to the whole area series declaration, when the user hovers over it.")]
         [DefaultValue(typeof(ChartAreaActiveSettings))]
         [Category("Behavior")]
-        public new ChartAreaActiveSettings ActiveSettings
+        public ChartAreaActiveSettings ActiveSettings
         {
             get
             {

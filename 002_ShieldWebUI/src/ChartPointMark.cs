@@ -30,7 +30,7 @@ namespace Shield.Web.UI
         [Description("Specifies settings when data series point is selected or hovered.")]
         [DefaultValue(typeof(ChartActiveSettingsExtended))]
         [PersistenceMode(PersistenceMode.InnerProperty)]
-        public new ChartActiveSettingsExtended ActiveSettings
+        public ChartActiveSettingsExtended ActiveSettings
         {
             get
             {
