@@ -96,10 +96,10 @@ namespace Shield.Web.UI
         {
             get
             {
-                var legenItemWidth = this.Options["_clElementWidth"];
-                if (legenItemWidth != null)
+                var legendItemWidth = this.Options["_clElementWidth"];
+                if (legendItemWidth != null)
                 {
-                    return (Unit)legenItemWidth;
+                    return (Unit)legendItemWidth;
                 }
 
                 return Unit.Empty;
@@ -170,10 +170,10 @@ namespace Shield.Web.UI
                 serializedString.AppendFormat("bottomSpacing: {0},", Common.ShieldSerializer.SerializeDouble(this.BottomSpacing.Value));
             }
 
-            var disabledStryleString = this.DisabledStyle.GetSerializedString();
-            if (!string.IsNullOrEmpty(disabledStryleString))
+            var disabledStyleString = this.DisabledStyle.GetSerializedString();
+            if (!string.IsNullOrEmpty(disabledStyleString))
             {
-                serializedString.AppendFormat("disabledStyle: {{ {0} }},", disabledStryleString);
+                serializedString.AppendFormat("disabledStyle: {{ {0} }},", disabledStyleString);
             }
 
             var elementStyleString = this.ElementStyle.GetSerializedString();
@@ -187,10 +187,10 @@ namespace Shield.Web.UI
                 serializedString.AppendFormat("elementWidth: {0},", Common.ShieldSerializer.SerializeDouble(this.ElementWidth.Value));
             }
 
-            var mouseOverStryleString = this.MouseOverStyle.GetSerializedString();
-            if (!string.IsNullOrEmpty(mouseOverStryleString))
+            var mouseOverStyleString = this.MouseOverStyle.GetSerializedString();
+            if (!string.IsNullOrEmpty(mouseOverStyleString))
             {
-                serializedString.AppendFormat("mouseOverStyle: {{ {0} }},", mouseOverStryleString);
+                serializedString.AppendFormat("mouseOverStyle: {{ {0} }},", mouseOverStyleString);
             }
 
             if (!this.TopSpacing.IsEmpty)

@@ -18,8 +18,8 @@ namespace Shield.Web.UI
         /// <summary>
         ///  Manages settings of each point in the chart.
         /// </summary>
-        public ChartPointMark(string sufix)
-            : base(sufix)
+        public ChartPointMark(string suffix)
+            : base(suffix)
         {
         }
 

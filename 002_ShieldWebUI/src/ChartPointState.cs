@@ -12,13 +12,13 @@ namespace Shield.Web.UI
 {
     public class ChartPointState : ViewStateComponent
     {
-        public ChartPointState(string sufix)
+        public ChartPointState(string suffix)
         {
-            _sufix = sufix;
+            _suffix = suffix;
         }
 
 
-        private string _sufix;
+        private string _suffix;
 
         [
         Category("Appearance"),
@@ -29,7 +29,7 @@ namespace Shield.Web.UI
         {
             get
             {
-                object o = Options["_cphDrawWidth" + _sufix];
+                object o = Options["_cphDrawWidth" + _suffix];
                 if (o != null)
                     return (Unit)o;
                 
@@ -37,7 +37,7 @@ namespace Shield.Web.UI
             }
             set
             {
-                Options["_cphDrawWidth" + _sufix] = value;
+                Options["_cphDrawWidth" + _suffix] = value;
             }
         }
 
@@ -50,7 +50,7 @@ namespace Shield.Web.UI
         {
             get
             {
-                object o = Options["_cphEnabled" + _sufix];
+                object o = Options["_cphEnabled" + _suffix];
 
                 if (o != null)
                     return (bool)o;
@@ -59,7 +59,7 @@ namespace Shield.Web.UI
             }
             set
             {
-                Options["_cphEnabled" + _sufix] = value;
+                Options["_cphEnabled" + _suffix] = value;
             }
         }
 
@@ -72,7 +72,7 @@ namespace Shield.Web.UI
         {
             get
             {
-                object o = Options["_cphDrawRadius" + _sufix];
+                object o = Options["_cphDrawRadius" + _suffix];
                 if (o != null)
                     return (Unit)o;
                 
@@ -80,7 +80,7 @@ namespace Shield.Web.UI
             }
             set
             {
-                Options["_cphDrawRadius" + _sufix] = value;
+                Options["_cphDrawRadius" + _suffix] = value;
             }
         }
 
@@ -93,7 +93,7 @@ namespace Shield.Web.UI
         {
             get
             {
-                object o = Options["_cphDrawColor" + _sufix];
+                object o = Options["_cphDrawColor" + _suffix];
 
                 if (o != null)
                     return (Color)o;
@@ -102,7 +102,7 @@ namespace Shield.Web.UI
             }
             set
             {
-                Options["_cphDrawColor" + _sufix] = value;
+                Options["_cphDrawColor" + _suffix] = value;
             }
         }
 
@@ -115,7 +115,7 @@ namespace Shield.Web.UI
         {
             get
             {
-                object o = Options["_cphInnerColor" + _sufix];
+                object o = Options["_cphInnerColor" + _suffix];
 
                 if (o != null)
                     return (Color)o;
@@ -124,7 +124,7 @@ namespace Shield.Web.UI
             }
             set
             {
-                Options["_cphInnerColor" + _sufix] = value;
+                Options["_cphInnerColor" + _suffix] = value;
             }
         }
 
