@@ -149,10 +149,10 @@ namespace Shield.Web.UI
         {
             get
             {
-                var classValue = this.Options["_clChartDistance"];
-                if (classValue != null)
+                var distance = this.Options["_clChartDistance"];
+                if (distance != null)
                 {
-                    return (Unit)classValue;
+                    return (Unit)distance;
                 }
 
                 return Unit.Empty;
@@ -194,8 +194,8 @@ namespace Shield.Web.UI
         {
             get
             {
-                object enabled = this.Options["_clbInverseOrder"];
-                return enabled != null && (bool)enabled;
+                object inverseOrder = this.Options["_clbInverseOrder"];
+                return inverseOrder != null && (bool)inverseOrder;
             }
 
             set
@@ -238,8 +238,8 @@ namespace Shield.Web.UI
         {
             get
             {
-                object enabled = this.Options["_clRtlLayout"];
-                return enabled != null && (bool)enabled;
+                object rtlLayout = this.Options["_clRtlLayout"];
+                return rtlLayout != null && (bool)rtlLayout;
             }
 
             set
@@ -281,10 +281,10 @@ namespace Shield.Web.UI
         {
             get
             {
-                var areaBorderWidth = this.Options["_clAreaBorderWidth"];
-                if (areaBorderWidth != null)
+                var width = this.Options["_clAreaBorderWidth"];
+                if (width != null)
                 {
-                    return (Unit)areaBorderWidth;
+                    return (Unit)width;
                 }
 
                 return Unit.Empty;
@@ -308,10 +308,10 @@ namespace Shield.Web.UI
         {
             get
             {
-                var xStr = this.Options["_clX"];
-                if (xStr != null)
+                var x = this.Options["_clX"];
+                if (x != null)
                 {
-                    return (int)xStr;
+                    return (int)x;
                 }
 
                 return null;
@@ -335,10 +335,10 @@ namespace Shield.Web.UI
         {
             get
             {
-                var yStr = this.Options["_clY"];
-                if (yStr != null)
+                var y = this.Options["_clY"];
+                if (y != null)
                 {
-                    return (int)yStr;
+                    return (int)y;
                 }
 
                 return null;
