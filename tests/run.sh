@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds everything and runs all tests: the chart library's tests in-process, then the site's and
-# the chart test pages' tests over HTTP against the site that 001_WebApplication1/start.sh serves
+# the chart test pages' tests over HTTP against the site that WebApplication1/start.sh serves
 # (the pages of tests/ChartPages under /charts/). The site is stopped afterwards.
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
@@ -9,9 +9,9 @@ port=${PORT:-8080}
 dotnet test "$root/tests/Shield.Web.UI.Tests"
 
 mkdir -p "$root/tests/ChartPages/bin"
-cp "$root/002_ShieldWebUI/bin/Debug/net48/Shield.Web.UI.dll" "$root/tests/ChartPages/bin/"
+cp "$root/Shield.Web.UI/bin/Debug/net48/Shield.Web.UI.dll" "$root/tests/ChartPages/bin/"
 log=$(mktemp)
-PORT=$port EXTRA_APPLICATIONS=/charts:$root/tests/ChartPages setsid "$root/001_WebApplication1/start.sh" > "$log" 2>&1 &
+PORT=$port EXTRA_APPLICATIONS=/charts:$root/tests/ChartPages setsid "$root/WebApplication1/start.sh" > "$log" 2>&1 &
 site=$!
 trap 'kill -TERM -- -$site 2>/dev/null || true' EXIT
 for attempt in $(seq 90); do
